@@ -1,0 +1,15 @@
+// Stand-in for HarmonyX's Harmony.CreateAndPatchAll, which the loader ships; Lib.Harmony patches.
+namespace HarmonyLib;
+
+public static class HarmonyExtensions
+{
+    extension(Harmony)
+    {
+        public static Harmony CreateAndPatchAll(Type type)
+        {
+            var harmony = new Harmony(type.FullName);
+            harmony.CreateClassProcessor(type).Patch();
+            return harmony;
+        }
+    }
+}
