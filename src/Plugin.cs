@@ -43,12 +43,12 @@ public class Plugin : BaseUnityPlugin
             return 0.0;
         // When productive, the 40 and the numerator entry for fuelIncLevel adjust the fuel used
         // per tick for proliferated fuel; fuelIncLevel must be a valid index into that table.
-        double num = g.productive
+        double fuelEnergyPerTick = g.productive
             ? energy * (double)g.useFuelPerTick * 40.0 / (g.genEnergyPerTick * (double)Cargo.incFastDivisionNumerator[(int)g.fuelIncLevel])
             : energy * (double)g.useFuelPerTick / g.genEnergyPerTick;
         // 3600 turns the per-tick figure into per minute at 60 ticks a second; dividing by the
         // heat value turns energy into whole fuel items.
-        return num * 3600.0 / heatValue;
+        return fuelEnergyPerTick * 3600.0 / heatValue;
     }
 
     [HarmonyPostfix, HarmonyPatch(typeof(UIPowerGeneratorWindow), "_OnUpdate")]
