@@ -39,12 +39,12 @@ public class Plugin : BaseUnityPlugin
     // plant's energy per tick or the fuel's heat value is not positive.
     public static double FuelPerMinute(in PowerGeneratorComponent g, long energy, long heatValue)
     {
-        if (heatValue <= 0L || g.genEnergyPerTick <= 0L)
-            return 0.0;
+        if (heatValue <= 0 || g.genEnergyPerTick <= 0)
+            return 0;
         // When productive, the 40 and the numerator entry for fuelIncLevel adjust the fuel used
         // per tick for proliferated fuel; fuelIncLevel must be a valid index into that table.
         double fuelEnergyPerTick = g.productive
-            ? energy * (double)g.useFuelPerTick * 40.0 / (g.genEnergyPerTick * (double)Cargo.incFastDivisionNumerator[(int)g.fuelIncLevel])
+            ? energy * (double)g.useFuelPerTick * 40.0 / (g.genEnergyPerTick * (double)Cargo.incFastDivisionNumerator[g.fuelIncLevel])
             : energy * (double)g.useFuelPerTick / g.genEnergyPerTick;
         // 3600 turns the per-tick figure into per minute at 60 ticks a second; dividing by the
         // heat value turns energy into whole fuel items.
